@@ -1,0 +1,11 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// A completed purchase. FinishPurchase closes out its handling.
+    /// </summary>
+    public interface IInAppPurchaseResult
+    {
+        string ProductId { get; }
+        void FinishPurchase();
+    }
+}
