@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class AdManagerLevel : MonoBehaviour {
+
+	// Game overs counted in this scene.
+	public int AdCount;
+}

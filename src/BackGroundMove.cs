@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BackGroundMove : MonoBehaviour {
+
+	public float speed;
+}

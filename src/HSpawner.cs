@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class HSpawner : MonoBehaviour {
+
+	public float speed;
+}

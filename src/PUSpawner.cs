@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PUSpawner : MonoBehaviour {
+
+	public float speed;
+}
