@@ -50,6 +50,7 @@ namespace UnityEngine
 
 		public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
+		public T[] GetComponents<T>() where T : Component { return components.OfType<T>().ToArray(); }
 
 		// This object's own components first, then its children's, depth first.
 		public Component[] GetComponentsInChildren(Type type)
