@@ -59,8 +59,8 @@ public static class Program
 				Console.WriteLine(words[1] + "." + words[2] + " = " + (value is UnityEngine.Object o ? o.name : value));
 				break;
 			case "hit":
-				GameObject other = new GameObject(words[2]) { tag = words[2] };
-				PlayerLoop.Trigger(Find(words[1]), other.AddComponent<BoxCollider2D>());
+				GameObject target = Find(words[1]), other = new GameObject(words[2]) { tag = words[2] };
+				PlayerLoop.Trigger(target, other.AddComponent<BoxCollider2D>());
 				UnityEngine.Object.Destroy(other);
 				break;
 			case "pause":
