@@ -140,7 +140,7 @@ public static class Program
 			Show(child.gameObject, indent + "  ");
 	}
 
-	static string Rgba(Color c)
+	public static string Rgba(Color c)
 	{
 		return string.Join(",", new[] { c.r, c.g, c.b, c.a }.Select(v => Math.Round(v * 255)));
 	}

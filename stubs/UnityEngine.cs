@@ -328,8 +328,9 @@ namespace UnityEngine
 			destroyed.Clear();
 
 			if (pendingScene != null) {
-				foreach (GameObject o in objects.ToList())
-					Remove(o);
+				foreach (GameObject o in objects)
+					o.inScene = false;
+				objects.Clear();
 				routines.Clear();
 				activeScene = pendingScene;
 				pendingScene = null;

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using GooglePlayGames;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -47,9 +46,4 @@ public abstract class Play
 	protected static string SceneName { get { return SceneManager.GetActiveScene().name; } }
 	protected static UIManager UI { get { return GameObject.Find("UI").GetComponent<UIManager>(); } }
 	protected static ShopManager Shop { get { return GameObject.Find("Shop").GetComponent<ShopManager>(); } }
-
-	protected static string Rgba(Color c)
-	{
-		return string.Join(",", new[] { c.r, c.g, c.b, c.a }.Select(v => Math.Round(v * 255)));
-	}
 }

@@ -29,7 +29,7 @@ public class ShatterTests : Play
 		Rigidbody2D body = beam.GetComponent<Rigidbody2D>();
 		Assert.False(sprite.enabled);
 		Assert.True(body.isKinematic);
-		Assert.Equal(Rgba(GameObject.Find("LaserBeam").GetComponent<SpriteRenderer>().color), Rgba(sprite.color));
+		Assert.Equal(Program.Rgba(GameObject.Find("LaserBeam").GetComponent<SpriteRenderer>().color), Program.Rgba(sprite.color));
 
 		Run("hit Beam NeoRed");
 		Assert.True(sprite.enabled);

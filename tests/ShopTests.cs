@@ -16,11 +16,11 @@ public class ShopTests : Play
 		ShopManager shop = Shop;
 		Assert.Equal("300", shop.Neonytes.text);
 		Assert.True(shop.NeonytesIcon.activeSelf);
-		Assert.Equal("0,0,0,200", Rgba(shop.Shaders[1].color));
+		Assert.Equal("0,0,0,200", Program.Rgba(shop.Shaders[1].color));
 		Assert.True(shop.Prices[1].activeSelf);
-		Assert.Equal("0,0,0,0", Rgba(shop.Shaders[4].color));
+		Assert.Equal("0,0,0,0", Program.Rgba(shop.Shaders[4].color));
 		Assert.False(shop.Prices[4].activeSelf);
-		Assert.Equal("255,255,255,55", Rgba(shop.Shaders[2].color));
+		Assert.Equal("255,255,255,55", Program.Rgba(shop.Shaders[2].color));
 	}
 
 	[Fact]
@@ -30,7 +30,7 @@ public class ShopTests : Play
 		Run("wait 0.05", "tap Shop Button0", "wait 0.05");
 		ShopManager shop = Shop;
 		Assert.Equal("Neo", PlayerPrefs.GetString("SKIN"));
-		Assert.Equal("255,255,255,55", Rgba(shop.Shaders[0].color));
+		Assert.Equal("255,255,255,55", Program.Rgba(shop.Shaders[0].color));
 		Assert.Equal("normalNeo", shop.Neo.sprite.name);
 		Assert.Equal("normalNeo", shop.NeoShop.sprite.name);
 		Assert.Equal("NeonAnim", shop.neO.state);
@@ -49,7 +49,7 @@ public class ShopTests : Play
 		Assert.Equal(500, PlayerPrefs.GetInt("Neonytes"));
 		Assert.Equal(1, PlayerPrefs.GetInt("skin 3"));
 		Assert.Equal("Krescent", PlayerPrefs.GetString("SKIN"));
-		Assert.Equal("255,255,255,55", Rgba(shop.Shaders[3].color));
+		Assert.Equal("255,255,255,55", Program.Rgba(shop.Shaders[3].color));
 		Assert.False(shop.Prices[3].activeSelf);
 		Run("wait 0.4");
 		Assert.False(shop.buyPrompt.activeSelf);
