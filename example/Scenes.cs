@@ -71,8 +71,9 @@ public static class Scenes
 		foreach (Type type in components)
 			made.AddComponent(type);
 		// Images start clear: blank placeholders, and the fader must not cover the scene.
-		if (made.GetComponent<Image>() != null)
-			made.GetComponent<Image>().color = new Color(0, 0, 0, 0);
+		Image image = made.GetComponent<Image>();
+		if (image != null)
+			image.color = new Color(0, 0, 0, 0);
 		return made;
 	}
 

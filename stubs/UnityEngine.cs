@@ -323,7 +323,7 @@ namespace UnityEngine
 				body.transform.position = new Vector3(p.x + body.velocity.x * Time.deltaTime, p.y + body.velocity.y * Time.deltaTime, p.z);
 			}
 
-			foreach (GameObject o in destroyed.ToList())
+			foreach (GameObject o in destroyed)
 				Remove(o);
 			destroyed.Clear();
 
