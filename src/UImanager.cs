@@ -269,9 +269,11 @@ public class UIManager : MonoBehaviour {
 		HS.SetActive (false);
 			Time.timeScale = 1;
 		}
-		// From a paused or game-over state, this pair runs the resume path before the fade.
+		// From a paused or game-over state, this pair runs the resume path before the fade. That path
+		// restores a power-up's rate, so time is put back to normal after it.
 		Pause ();
 		unPause();
+		Time.timeScale = 1;
 		// Reloads the current scene by its name.
 		Scene Replay = SceneManager.GetActiveScene ();
 		FADE.FadeTo (Replay.name);
@@ -297,6 +299,7 @@ public class UIManager : MonoBehaviour {
 		}
 		Pause ();
 		unPause();
+		Time.timeScale = 1;
 		FADE.FadeTo ("menu");
 	}
 	public void MenuTuto()
@@ -317,6 +320,7 @@ public class UIManager : MonoBehaviour {
 		}
 		Pause ();
 		unPause();
+		Time.timeScale = 1;
 		FADE.FadeTo ("HowTo");
 	}
 	public void Exit()

@@ -95,6 +95,12 @@ public class GameTests : Play
 		Assert.Equal("Zig", SceneName);
 		Assert.NotSame(before, UI);
 		Assert.NotNull(GameObject.FindWithTag("LaserBeam"));
+
+		// A power-up's rate does not carry into the reloaded scene.
+		before = UI;
+		Run("set Neo SLOWON true", "tap UI Pause", "tap UI Replay", "wait 1.1");
+		Assert.NotSame(before, UI);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
@@ -103,6 +109,7 @@ public class GameTests : Play
 		foreach ((string[] steps, string scene) in new[] {
 			(new[] { "key escape", "tap UI Menu" }, "menu"),
 			(new[] { "key escape", "tap UI MenuTuto" }, "HowTo"),
+			(new[] { "set Neo REDPOWER true", "tap UI GameOverActivate", "tap UI Menu" }, "menu"),
 			(new[] { "tap UI GameOverActivate", "key escape" }, "menu") }) {
 			Load("Classic");
 			Run("wait 0.05");
@@ -111,6 +118,7 @@ public class GameTests : Play
 			Assert.Equal("Classic", SceneName);
 			Run("wait 0.6");
 			Assert.Equal(scene, SceneName);
+			Assert.Equal(1, Time.timeScale);
 		}
 	}
 
