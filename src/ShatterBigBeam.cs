@@ -45,7 +45,7 @@ public class ShatterBigBeam : MonoBehaviour
 		int i = 0;
 		foreach (Rigidbody2D r in rb)
 		{
-			t[i].Rotate(Random.Range(-10, 10), Random.Range(-10, 10), Random.Range(-10, 10));
+			r.transform.Rotate(Random.Range(-10, 10), Random.Range(-10, 10), Random.Range(-10, 10));
 			
 			i++;
 			// A kinematic body would ignore the explosion force.
