@@ -42,12 +42,10 @@ public class ShatterBigBeam : MonoBehaviour
 			b.enabled = true;
 		}
 
-		int i = 0;
 		foreach (Rigidbody2D r in rb)
 		{
 			r.transform.Rotate(Random.Range(-10, 10), Random.Range(-10, 10), Random.Range(-10, 10));
 			
-			i++;
 			// A kinematic body would ignore the explosion force.
 			r.isKinematic = false;
 
