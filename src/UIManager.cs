@@ -155,14 +155,14 @@ public class UIManager : MonoBehaviour {
 		// 10 nothing is paid.
 		if (Score >= 10) {
 			flip.Play ("coinflip");
-			int Neo = Score / 10;
+			int Earned = Score / 10;
 			Neonytes.SetActive (true);
-			Neonytss.text = "Neonytes\n" + Neo;
+			Neonytss.text = "Neonytes\n" + Earned;
 			// Adds to the saved total, or starts the total with this award.
 			if (PlayerPrefs.HasKey ("Neonytes")) {
-				PlayerPrefs.SetInt ("Neonytes", PlayerPrefs.GetInt ("Neonytes") + Neo);
+				PlayerPrefs.SetInt ("Neonytes", PlayerPrefs.GetInt ("Neonytes") + Earned);
 			} else {
-				PlayerPrefs.SetInt ("Neonytes", Neo);
+				PlayerPrefs.SetInt ("Neonytes", Earned);
 			}
 			PlayerPrefs.Save ();
 		}
