@@ -275,8 +275,7 @@ public class UIManager : MonoBehaviour {
 		unPause();
 		Time.timeScale = 1;
 		// Reloads the current scene by its name.
-		Scene Replay = SceneManager.GetActiveScene ();
-		FADE.FadeTo (Replay.name);
+		FADE.FadeTo (SceneManager.GetActiveScene ().name);
 	}
 	public float SavedBeamSpeed;
 	public float SavedPUSpeed;
