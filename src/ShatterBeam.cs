@@ -31,8 +31,7 @@ public class ShatterBeam : MonoBehaviour
 	public void shatr()
 	{
 		this.gameObject.transform.parent = null;
-		SpriteRenderer childsr = this.gameObject.GetComponent<SpriteRenderer> ();
-		childsr.enabled = true;
+		gameObject.GetComponent<SpriteRenderer> ().enabled = true;
 		gameObject.GetComponent<Rigidbody2D>().isKinematic = false;
 
 		Vector3 expos = this.transform.position;
